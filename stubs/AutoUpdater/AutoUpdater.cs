@@ -8,11 +8,9 @@ namespace AutoUpdater
 {
     public class AutoUpdater
     {
-        private IAutoUpdater application;
-
         public AutoUpdater(IAutoUpdater application)
         {
-            this.application = application;
+            //The application is handed to DoUpdate again
         }
 
         public void DoUpdate(IAutoUpdater application)
@@ -29,7 +27,7 @@ namespace AutoUpdater
                 return;
 
             //Download, Start and Shut Down
-            string file = Path.Combine(Path.GetTempPath(), update.FileName);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetFileName(update.Uri.LocalPath));
             using (WebClient client = new WebClient())
             {
                 client.DownloadFile(update.Uri, file);

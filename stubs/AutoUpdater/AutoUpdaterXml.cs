@@ -10,7 +10,6 @@ namespace AutoUpdater
         public Version Version { get; private set; }
         public string Description { get; private set; }
         public Uri Uri { get; private set; }
-        public string FileName { get; private set; }
 
         /// <summary>
         /// Asks the server whether the update file is there.
@@ -42,13 +41,11 @@ namespace AutoUpdater
             {
                 if (node.GetAttribute("appId") != appID)
                     continue;
-                Uri uri = new Uri(location, node["url"].InnerText.Trim());
                 return new AutoUpdaterXml
                 {
                     Version = Version.Parse(node["version"].InnerText.Trim()),
                     Description = node["description"] == null ? "" : node["description"].InnerText.Trim(),
-                    Uri = uri,
-                    FileName = System.IO.Path.GetFileName(uri.LocalPath)
+                    Uri = new Uri(location, node["url"].InnerText.Trim())
                 };
             }
             return null;
