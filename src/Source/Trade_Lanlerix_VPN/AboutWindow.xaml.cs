@@ -1,15 +1,7 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media;
-using System.Windows.Media.Effects;
-using Microsoft.Win32;
-using System.Security.Cryptography;
-using System.Drawing;
 using System.ComponentModel;
 using AutoUpdater;
-using System.Xml.Serialization;
 
 
 

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows;
-using System.Windows.Ink;
-using System.Windows.Controls;
 using System.ComponentModel;
 using Microsoft.VisualBasic.FileIO;
-using AutoUpdater;
 using System.Linq;
 using System.Data;
 using System.Data.OleDb;

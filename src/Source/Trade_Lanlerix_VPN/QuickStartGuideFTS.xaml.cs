@@ -1,11 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Effects;
-using Microsoft.Win32;
-using System.Security.Cryptography;
-using AutoUpdater;
-using System.Xml.Serialization;
 
 
 
