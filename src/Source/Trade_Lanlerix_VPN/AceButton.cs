@@ -83,13 +83,13 @@ namespace Trade_Lanlerix_VPN
     /// Button that uses its own default style.
     /// </summary>
 
-    public class PlayButton  : Button
+    public class PlayButton : Button
     {
-        static PlayButton ()
+        static PlayButton()
         {
             //Set Style
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(PlayButton ),
-                new FrameworkPropertyMetadata(typeof(PlayButton )));
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(PlayButton),
+                new FrameworkPropertyMetadata(typeof(PlayButton)));
 
         }
     }
