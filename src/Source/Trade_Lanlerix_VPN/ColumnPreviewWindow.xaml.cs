@@ -51,13 +51,13 @@ namespace Trade_Lanlerix_VPN
 
             //Load File Columns
 
-            BackgroundWorker bgWorker = new BackgroundWorker();
+            this.bgWorker = new BackgroundWorker();
 
             // what to do in the background thread
 
-            bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);
+            this.bgWorker.DoWork += new DoWorkEventHandler(bgWorker_DoWork);
 
-            bgWorker.RunWorkerAsync();//Starting the thread
+            this.bgWorker.RunWorkerAsync();//Starting the thread
         }
 
         #endregion
@@ -85,7 +85,7 @@ namespace Trade_Lanlerix_VPN
                         try
                         {
                             string strSheetName = "";
-                            System.Data.DataTable sheets =
+                            DataTable sheets =
                             this.thisMainWindow.CurrentSession.FileConnectionExcel.
                                 GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
                             if ((sheets == null) || (sheets.Rows.Count < 1))
@@ -97,13 +97,10 @@ namespace Trade_Lanlerix_VPN
                             strSheetName = sheets.Rows[0]["TABLE_NAME"].ToString();
 
 
-                            DataSet ds = null;
-
                             OleDbDataAdapter adapter = new OleDbDataAdapter("Select * FROM [" + strSheetName.Replace("]", "]]") + "]", this.thisMainWindow.CurrentSession.FileConnectionExcel.ConnectionString);
-                            ds = new DataSet();
+                            DataSet ds = new DataSet();
                             adapter.Fill(ds);
                             adapter.Dispose();
-                            List<string[]> rowList = new List<string[]>();
                             DataTable bindDt = new DataTable();
                             //Read Headers
 
@@ -111,11 +108,8 @@ namespace Trade_Lanlerix_VPN
 
                             foreach (DataRow row in ds.Tables[0].Rows)
                             {
-                                string[] rowdata = new string[row.ItemArray.Length];
                                 for (int i = 0; i < row.ItemArray.Length; i++)
                                 {
-                                    rowdata[i] = row.ItemArray[i].ToString().Trim();
-
                                     //Check for Duplicate Name and Update
 
                                     List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == row.ItemArray[i].ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
@@ -134,8 +128,6 @@ namespace Trade_Lanlerix_VPN
                                 }
                                 break;
                             }
-                            adapter = null;
-                            ds = null;
                          
 
                             FilePreviewColumns.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(
@@ -177,18 +169,18 @@ namespace Trade_Lanlerix_VPN
                                     string[] fields = parser.ReadFields();
                                     foreach (string field in fields)
                                     {
-                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
                                         if (rr.Count > 0)
                                         {
                                             int index = rr.Max(x => x.IdxCol);
                                             index += 1;
-                                            dupColumnName.Add(new MainWindow.ColumnName(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
-                                            bindDt.Columns.Add(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
+                                            dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
+                                            bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
                                         }
                                         else
                                         { 
-                                            dupColumnName.Add(new MainWindow.ColumnName(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""), 0));
-                                            bindDt.Columns.Add(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                            dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), 0));
+                                            bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
                                         }
                                     }
                                     break;
@@ -243,18 +235,18 @@ namespace Trade_Lanlerix_VPN
                                     string[] fields = parser.ReadFields();
                                     foreach (string field in fields)
                                     {
-                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
                                         if (rr.Count > 0)
                                         {
                                             int index = rr.Max(x => x.IdxCol);
                                             index += 1;
-                                            dupColumnName.Add(new MainWindow.ColumnName(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
-                                            bindDt.Columns.Add(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
+                                            dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
+                                            bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
                                         }
                                         else
                                         { 
-                                            dupColumnName.Add(new MainWindow.ColumnName(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""), 0));
-                                            bindDt.Columns.Add(field.ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                            dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), 0));
+                                            bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
                                         }
                                     }
                                     break;
@@ -297,7 +289,7 @@ namespace Trade_Lanlerix_VPN
                         try
                         {
                             string strSheetName = "";
-                            System.Data.DataTable sheets =
+                            DataTable sheets =
                             this.thisMainWindow.CurrentSession.FileConnectionExcel.
                                 GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
                             if ((sheets == null) || (sheets.Rows.Count < 1))
@@ -309,27 +301,20 @@ namespace Trade_Lanlerix_VPN
                             strSheetName = sheets.Rows[0]["TABLE_NAME"].ToString();
 
 
-                            DataSet ds = null;
-
                             OleDbDataAdapter adapter = new OleDbDataAdapter("Select * FROM [" + strSheetName.Replace("]", "]]") + "]", this.thisMainWindow.CurrentSession.FileConnectionExcel.ConnectionString);
-                            ds = new DataSet();
+                            DataSet ds = new DataSet();
                             adapter.Fill(ds);
                             adapter.Dispose();
-                            List<string[]> rowList = new List<string[]>();
                             DataTable bindDt = new DataTable();
                             //Read Headers
                             foreach (DataRow row in ds.Tables[0].Rows)
                             {
-                                string[] rowdata = new string[row.ItemArray.Length];
                                 for (int i = 0; i < row.ItemArray.Length; i++)
                                 {
-                                    rowdata[i] = row.ItemArray[i].ToString().Trim();
                                     bindDt.Columns.Add(strPrefix + (i + 1));
                                 }
                                 break;
                             }
-                            adapter = null;
-                            ds = null;
 
 
                             FilePreviewColumns.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(
