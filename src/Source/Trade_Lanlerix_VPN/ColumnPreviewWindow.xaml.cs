@@ -112,10 +112,10 @@ namespace Trade_Lanlerix_VPN
                                 {
                                     //Check for Duplicate Name and Update
 
-                                    List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == row.ItemArray[i].ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
-                                    if (rr.Count > 0)
+                                    List<MainWindow.ColumnName> sameNameColumns = dupColumnName.FindAll(column => column.NameCol == row.ItemArray[i].ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                    if (sameNameColumns.Count > 0)
                                     {
-                                        int index = rr.Max(x => x.IdxCol);
+                                        int index = sameNameColumns.Max(x => x.IdxCol);
                                         index += 1;
                                         dupColumnName.Add(new MainWindow.ColumnName(row.ItemArray[i].ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
                                         bindDt.Columns.Add(row.ItemArray[i].ToString().Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
@@ -169,10 +169,10 @@ namespace Trade_Lanlerix_VPN
                                     string[] fields = parser.ReadFields();
                                     foreach (string field in fields)
                                     {
-                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
-                                        if (rr.Count > 0)
+                                        List<MainWindow.ColumnName> sameNameColumns = dupColumnName.FindAll(column => column.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                        if (sameNameColumns.Count > 0)
                                         {
-                                            int index = rr.Max(x => x.IdxCol);
+                                            int index = sameNameColumns.Max(x => x.IdxCol);
                                             index += 1;
                                             dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
                                             bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
@@ -235,10 +235,10 @@ namespace Trade_Lanlerix_VPN
                                     string[] fields = parser.ReadFields();
                                     foreach (string field in fields)
                                     {
-                                        List<MainWindow.ColumnName> rr = dupColumnName.FindAll(xls => xls.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
-                                        if (rr.Count > 0)
+                                        List<MainWindow.ColumnName> sameNameColumns = dupColumnName.FindAll(column => column.NameCol == field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""));
+                                        if (sameNameColumns.Count > 0)
                                         {
-                                            int index = rr.Max(x => x.IdxCol);
+                                            int index = sameNameColumns.Max(x => x.IdxCol);
                                             index += 1;
                                             dupColumnName.Add(new MainWindow.ColumnName(field.Trim().Replace(Environment.NewLine, "").Replace(" ", ""), index));
                                             bindDt.Columns.Add(field.Trim().Replace(Environment.NewLine, "").Replace(" ", "") + index);
