@@ -83,7 +83,7 @@ namespace Trade_Lanlerix_VPN
         {
             mdn_loading.Visibility = Visibility.Hidden;
         }
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btn_update_Click(object sender, RoutedEventArgs e)
         {
             thisUpdater.DoUpdate(this);
         }
