@@ -4,7 +4,7 @@ namespace Trade_Lanlerix_VPN
     {
         //Variables
 
-        #region VPN_FileRegistry _Constructor
+        #region VPN_FileRegistryCount
 
         public static int VPN_FileRegistryCount = 1;
 
